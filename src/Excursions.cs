@@ -1,0 +1,33 @@
+namespace Museum
+{
+    using System;
+    
+    public partial class Excursions
+    {
+        public int ExcursionID { get; set; }
+        public Nullable<int> HallExcursion { get; set; }
+        public Nullable<int> Responsible { get; set; }
+        public string TimeExcursion { get; set; }
+        public Nullable<System.DateTime> DateExcursion { get; set; }
+        public Nullable<int> CountPeople { get; set; }
+        public Nullable<decimal> Price { get; set; }
+
+        public virtual Halls Halls { get; set; }
+        public virtual Workers Workers { get; set; }
+
+        public string TimeEx
+        {
+            get
+            {
+                return TimeExcursion.Trim().Substring(0, 5);
+            }
+        }
+        public string DateEx
+        {
+            get
+            {
+                return DateExcursion.ToString().Trim().Substring(0, 10);
+            }
+        }
+    }
+}

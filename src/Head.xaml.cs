@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Museum
+{
+    public partial class App : Application
+    {
+    }
+}
