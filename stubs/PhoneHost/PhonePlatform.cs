@@ -107,19 +107,24 @@ namespace Museum.Host
 
             public void BeginInvokeOnMainThread(Action action) => action();
             public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
+            public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size == NamedSize.Default ? 14 : 10 + 2 * (int)size;
+
+            public void StartTimer(TimeSpan interval, Func<bool> callback)
+            {
+                Timer timer = null;
+                timer = new Timer(_ => { if (!callback()) timer.Dispose(); }, null, interval, interval);
+            }
 
             // Nothing the app does on this platform asks for the rest.
             public Ticker CreateTicker() => throw new NotSupportedException();
             public string GetHash(string input) => throw new NotSupportedException();
             public string GetMD5Hash(string input) => throw new NotSupportedException();
-            public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => throw new NotSupportedException();
             public Color GetNamedColor(string name) => throw new NotSupportedException();
             public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
             public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
             public void OpenUriAction(Uri uri) => throw new NotSupportedException();
             public void QuitApplication() => throw new NotSupportedException();
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotSupportedException();
-            public void StartTimer(TimeSpan interval, Func<bool> callback) => throw new NotSupportedException();
         }
     }
 }
