@@ -45,7 +45,7 @@ namespace Museum.Host
         }
 
         /// <summary>The pages on screen: the main page, its menu while presented, and the detail's current page.</summary>
-        public static List<Page> OnScreen()
+        static List<Page> OnScreen()
         {
             var pages = new List<Page>();
             Add(pages, Application.Current?.MainPage);

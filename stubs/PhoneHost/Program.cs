@@ -9,12 +9,11 @@
  *   back          go back              yes, no  answer the alert
  */
 using System;
-using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using Plugin.Geolocator;
 using Xamarin.Forms;
 
@@ -43,7 +42,7 @@ namespace Museum.Host
                 {
                     Do(main, words);
                 }
-                catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+                catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidOperationException)
                 {
                     Console.WriteLine("? " + e.Message);
                 }
@@ -117,9 +116,9 @@ namespace Museum.Host
             }
         }
 
-        static IEnumerable Views(Page page) => Descendants(((ContentPage)page).Content);
+        static IEnumerable<View> Views(Page page) => Descendants(((ContentPage)page).Content);
 
-        static System.Collections.Generic.IEnumerable<View> Descendants(View view)
+        static IEnumerable<View> Descendants(View view)
         {
             yield return view;
             var children = view is ScrollView scroll ? new[] { scroll.Content }
