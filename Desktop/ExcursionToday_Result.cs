@@ -1,6 +1,7 @@
 namespace Museum
 {
     using System;
+    using System.Linq;
     
     public partial class ExcursionToday_Result
     {
@@ -17,21 +18,21 @@ namespace Museum
         {
             get
             {
-                return TimeExcursion.Trim().Substring(0, 5);
+                return new string((TimeExcursion ?? "").Trim().Take(5).ToArray());
             }
         }
         public string DateEx
         {
             get
             {
-                return DateExcursion.ToString().Trim().Substring(0, 10);
+                return DateExcursion?.ToShortDateString();
             }
         }
         public string CutFullName
         {
             get
             {
-                return FirstName.Trim() + " " + MiddleName.Trim().Substring(0, 1) + "." + LastName.Trim().Substring(0, 1) + ".";
+                return FirstName.Trim() + " " + (string.IsNullOrWhiteSpace(MiddleName) ? "" : MiddleName.Trim().Substring(0, 1) + ".") + LastName.Trim().Substring(0, 1) + ".";
             }
         }
     }

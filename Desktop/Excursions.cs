@@ -1,6 +1,7 @@
 namespace Museum
 {
     using System;
+    using System.Linq;
     
     public partial class Excursions
     {
@@ -19,14 +20,14 @@ namespace Museum
         {
             get
             {
-                return TimeExcursion.Trim().Substring(0, 5);
+                return new string((TimeExcursion ?? "").Trim().Take(5).ToArray());
             }
         }
         public string DateEx
         {
             get
             {
-                return DateExcursion.ToString().Trim().Substring(0, 10);
+                return DateExcursion?.ToShortDateString();
             }
         }
     }

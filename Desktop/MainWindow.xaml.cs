@@ -259,8 +259,8 @@ namespace Museum
         {
             if (ComboBoxFilterWorker.SelectedIndex >= 0)
             {
-                var input = Convert.ToString(ComboBoxFilterWorker.SelectedIndex + 1);
-                var z = entities.Excursions.Where(x => x.Responsible.ToString().Contains(input)).ToArray();
+                var input = ((Workers)ComboBoxFilterWorker.SelectedItem).WorkerID;
+                var z = entities.Excursions.Where(x => x.Responsible == input).ToArray();
                 DataGridExcursions.ItemsSource = z;
             }
             else
@@ -271,8 +271,8 @@ namespace Museum
         {
             if (ComboBoxFilterResponsible.SelectedIndex >= 0)
             {
-                var input = Convert.ToString(ComboBoxFilterResponsible.SelectedIndex + 1);
-                var z = entities.Exhibits.Where(x => x.Responsible.ToString().Contains(input)).ToArray();
+                var input = ((Workers)ComboBoxFilterResponsible.SelectedItem).WorkerID;
+                var z = entities.Exhibits.Where(x => x.Responsible == input).ToArray();
                 DataGridExhibits.ItemsSource = z;
             }
             else
@@ -283,8 +283,8 @@ namespace Museum
         {
             if (ComboBoxFilterFloor.SelectedIndex >= 0)
             {
-                var input = ComboBoxFilterFloor.SelectedItem.ToString();
-                var z = entities.Halls.Where(x => x.Floors.FloorNumber.ToString().Contains(input)).ToArray();
+                var input = (int?)ComboBoxFilterFloor.SelectedItem;
+                var z = entities.Halls.Where(x => x.Floors.FloorNumber == input).ToArray();
                 DataGridHalls.ItemsSource = z;
             }
             else
@@ -312,7 +312,7 @@ namespace Museum
             {
 
                 var input = ComboBoxFilterPost.SelectedItem.ToString();
-                var z = entities.Workers.Where(x => x.Posts.PostName.ToString().Contains(input)).ToArray();
+                var z = entities.Workers.Where(x => x.Posts.PostName.Trim() == input).ToArray();
                 DataGridWorkers.ItemsSource = z;
             }
             else

@@ -36,7 +36,7 @@ namespace Museum
         {
             get
             {
-                return MiddleName.Trim();
+                return MiddleName?.Trim();
             }
         }
         public string LName
@@ -50,21 +50,21 @@ namespace Museum
         {
             get
             {
-                return FirstName.Trim() + " " + MiddleName.Trim() + " " + LastName.Trim();
+                return FirstName.Trim() + " " + MiddleName?.Trim() + " " + LastName.Trim();
             }
         }
         public string CutFullName
         {
             get
             {
-                return FirstName.Trim() + " " + MiddleName.Trim().Substring(0, 1) + "." + LastName.Trim().Substring(0, 1) + ".";
+                return FirstName.Trim() + " " + (string.IsNullOrWhiteSpace(MiddleName) ? "" : MiddleName.Trim().Substring(0, 1) + ".") + LastName.Trim().Substring(0, 1) + ".";
             }
         }
         public string BDay
         {
             get
             {
-                return Birthday.ToString().Trim().Substring(0, 10);
+                return Birthday?.ToShortDateString();
             }
         }
     }

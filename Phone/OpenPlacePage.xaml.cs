@@ -23,6 +23,7 @@ namespace Museum
         {
             // Rebinding on each appearance shows places that were marked visited while this page
             // was away.
+            ViewModel = new OpenViewModel();
             BindingContext = ViewModel.Places;
            OpenListPlace.ItemsSource = ViewModel.Places;
         }

@@ -1,5 +1,6 @@
 extern alias desktop;
 
+using System;
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.Entity.Core.EntityClient;
@@ -7,6 +8,7 @@ using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.SqlServer;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using desktop::Museum;
@@ -56,6 +58,26 @@ namespace Museum.Tests.Desktop
                 Assert.Equal(typeof(ExcursionToday_Result).FullName, workspace.GetObjectSpaceType(row).FullName);
                 Assert.Contains(workspace.GetItems<EdmFunction>(DataSpace.SSpace), f => f.FullName == "MuseumModel.Store.ExcursionToday");
             }
+        }
+
+        [Fact]
+        public void RowTextsHoldWithoutMiddleNameDateOrFullTime()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            var day = new DateTime(2026, 1, 5);
+
+            var worker = new Workers { FirstName = "Анна      ", LastName = "Петрова   ", Birthday = day };
+            Assert.Equal(("Анна П.", "1/5/2026"), (worker.CutFullName, worker.BDay));
+            worker.Birthday = null;
+            Assert.Null(worker.BDay);
+
+            var excursion = new Excursions { TimeExcursion = "9:00      " };
+            Assert.Equal(("9:00", null), (excursion.TimeEx, excursion.DateEx));
+            excursion.TimeExcursion = "10:00:00";
+            Assert.Equal("10:00", excursion.TimeEx);
+
+            var today = new ExcursionToday_Result { FirstName = "Анна", MiddleName = "Ивановна", LastName = "Петрова", DateExcursion = day };
+            Assert.Equal(("Анна И.П.", "1/5/2026", ""), (today.CutFullName, today.DateEx, today.TimeEx));
         }
     }
 }

@@ -115,6 +115,12 @@ namespace Museum.Tests
             Assert.Equal(new[] { "Магазин «Зингер»", "Модное ателье" }, Texts(phone.Current));
             Phone.Find<ListView>(phone.Current).SelectedItem = App.Repository.GetPlace(3);
             Assert.Equal("Модное ателье", Settled(phone).Title);
+
+            // A place found while the details are open shows once the list is back.
+            PhonePlatform.Render();
+            Visit(2);
+            phone.Show(() => phone.Navigation.PopAsync());
+            Assert.Equal(new[] { "Магазин «Зингер»", "Дом Георга Зебальда", "Модное ателье" }, Texts(phone.Current));
         }
 
         [Fact]

@@ -33,7 +33,7 @@ namespace Museum.AddEditWindows
             _mainWindow = main;
             this.DataContext = _excursions;
         }
-        protected void SaveChanges()
+        protected bool SaveChanges()
         {
             Validate();
             int countTime = 0;
@@ -52,34 +52,36 @@ namespace Museum.AddEditWindows
                 }
                 _entities.SaveChanges();
                 _mainWindow.Read();
+                return true;
             }
             else 
             {
                 MessageBox.Show("Музей работает с 10:00 до 18:00!\nВыберите время в промежутке от вышесказанного!", "Предупреждение", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return false;
             }
         }
         private void Validate()
         {
             _excursions.ExcursionID = Convert.ToInt32(TextBoxId.Text);
-            _excursions.HallExcursion = ComboBoxHall.SelectedIndex + 1;
-            _excursions.Responsible = ComboBoxWorker.SelectedIndex + 1;
+            _excursions.HallExcursion = (int?)ComboBoxHall.SelectedValue;
+            _excursions.Responsible = (int?)ComboBoxWorker.SelectedValue;
             _excursions.DateExcursion = DatePickerExcursion.SelectedDate;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (ClassAddEdit.ID == 0)
-                TextBoxId.Text = (_entities.Excursions.Select(x => x.ExcursionID).Max() + 1).ToString();
+                TextBoxId.Text = ((_entities.Excursions.Select(x => (int?)x.ExcursionID).Max() ?? 0) + 1).ToString();
             else
-                TextBoxTime.Text = TextBoxTime.Text.Trim().Substring(0, 5);
+                TextBoxTime.Text = new string(TextBoxTime.Text.Trim().Take(5).ToArray());
             ComboBoxHall.ItemsSource = _entities.Halls.ToList();
             ComboBoxWorker.ItemsSource = _entities.Workers.ToList();
         }        
 
         private void ButtonOK_Click(object sender, RoutedEventArgs e)
         {
-            SaveChanges();
-            this.Close();
+            if (SaveChanges())
+                this.Close();
         }
 
         private void ButtonCancel_Click(object sender, RoutedEventArgs e)

@@ -46,14 +46,14 @@ namespace Museum.AddEditWindows
         private void Validate()
         {
             _exhibits.ExhibitID = Convert.ToInt32(TextBoxId.Text);
-            _exhibits.Responsible = ComboBoxWorker.SelectedIndex + 1;
-            _exhibits.HallExhibit = ComboBoxHall.SelectedIndex + 1;
+            _exhibits.Responsible = (int?)ComboBoxWorker.SelectedValue;
+            _exhibits.HallExhibit = (int?)ComboBoxHall.SelectedValue;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (ClassAddEdit.ID == 0)
-                TextBoxId.Text = (_entities.Exhibits.Select(x => x.ExhibitID).Max() + 1).ToString();
+                TextBoxId.Text = ((_entities.Exhibits.Select(x => (int?)x.ExhibitID).Max() ?? 0) + 1).ToString();
             ComboBoxHall.ItemsSource = _entities.Halls.ToList();
             ComboBoxWorker.ItemsSource = _entities.Workers.ToList();
             if (ClassAddEdit.ID == 1)

@@ -44,12 +44,12 @@ namespace Museum.AddEditWindows
         private void Validate()
         {
             _halls.HallID = Convert.ToInt32(TextBoxId.Text);
-            _halls.Floor = ComboBoxFloor.SelectedIndex + 1;
+            _halls.Floor = (int?)ComboBoxFloor.SelectedValue;
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (ClassAddEdit.ID == 0)
-                TextBoxId.Text = (_entities.Halls.Select(x => x.HallID).Max() + 1).ToString();
+                TextBoxId.Text = ((_entities.Halls.Select(x => (int?)x.HallID).Max() ?? 0) + 1).ToString();
             if (ClassAddEdit.ID == 1)
                 TextBoxName.Text = TextBoxName.Text.Trim();
             ComboBoxFloor.ItemsSource = _entities.Floors.ToList();

@@ -49,7 +49,7 @@ namespace Museum.AddEditWindows
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (ClassAddEdit.ID == 0)
-                TextBoxId.Text = (_entities.Posts.Select(x => x.PostID).Max() + 1).ToString();
+                TextBoxId.Text = ((_entities.Posts.Select(x => (int?)x.PostID).Max() ?? 0) + 1).ToString();
             if (ClassAddEdit.ID == 1)
                 TextBoxName.Text = TextBoxName.Text.Trim();
         }

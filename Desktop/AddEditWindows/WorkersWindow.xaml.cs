@@ -44,15 +44,15 @@ namespace Museum.AddEditWindows
         private void Validate()
         {
             _workers.WorkerID = Convert.ToInt32(TextBoxId.Text);
-            _workers.Post = ComboBoxPost.SelectedIndex + 1;
+            _workers.Post = (int?)ComboBoxPost.SelectedValue;
             _workers.Birthday = DatePickerBDay.SelectedDate;
-            _workers.Gender = ComboBoxGender.SelectedIndex + 1;
+            _workers.Gender = (int?)ComboBoxGender.SelectedValue;
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             if (ClassAddEdit.ID == 0)
-                TextBoxId.Text = (_entities.Workers.Select(x => x.WorkerID).Max() + 1).ToString();
+                TextBoxId.Text = ((_entities.Workers.Select(x => (int?)x.WorkerID).Max() ?? 0) + 1).ToString();
             if (ClassAddEdit.ID == 1)
             {
                 TextBoxFName.Text = TextBoxFName.Text.Trim();

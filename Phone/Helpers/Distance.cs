@@ -13,7 +13,7 @@ namespace Museum.Helpers
         {
             const double DEGREES_TO_RADIANS = 0.017453292519943295; //具体解释：http://baike.baidu.com/view/2895156.htm
             const double R = 6378137.0; //单位M， 取的是地球椭球模型。在GPS系统的WGS84坐标系中，a=6378137, f=1/298.257223563
-            const double E = 0.006739496742337;// E为 第一偏心率的平方。 e^2 = (a^2-b^2)/a^2 ,具体解释：http://wenku.baidu.com/view/f2d384d7b9f67c1cfad6195f312b3169a451ea53.html
+            const double E = 0.00669437999014;// E为 第一偏心率的平方。 e^2 = (a^2-b^2)/a^2 ,具体解释：http://wenku.baidu.com/view/f2d384d7b9f67c1cfad6195f312b3169a451ea53.html
 
             double dx = (startLongitude - endLongitude) * DEGREES_TO_RADIANS;
             double dy = (startLatitude - endLatitude) * DEGREES_TO_RADIANS;
