@@ -112,7 +112,7 @@ namespace Museum
         {
             var x = (sender as Button).DataContext as Excursions;
             ExcursionsWindow excursionsWindow = new ExcursionsWindow(x, entities, this);
-            var y = excursionsWindow.ShowDialog();
+            excursionsWindow.ShowDialog();
             Read();
         }
 
@@ -120,7 +120,7 @@ namespace Museum
         {
             var x = (sender as Button).DataContext as Exhibits;
             ExhibitsWindow exhibitsWindow = new ExhibitsWindow(x, entities, this);
-            var y = exhibitsWindow.ShowDialog();
+            exhibitsWindow.ShowDialog();
             Read();
         }
 
@@ -128,7 +128,7 @@ namespace Museum
         {
             var x = (sender as Button).DataContext as Halls;
             HallsWindow hallsWindow = new HallsWindow(x, entities, this);
-            var y = hallsWindow.ShowDialog();
+            hallsWindow.ShowDialog();
             Read();
         }
 
@@ -136,7 +136,7 @@ namespace Museum
         {
             var x = (sender as Button).DataContext as Workers;
             WorkersWindow workersWindow = new WorkersWindow(x, entities, this);
-            var y = workersWindow.ShowDialog();
+            workersWindow.ShowDialog();
             Read();
         }
 
@@ -144,42 +144,42 @@ namespace Museum
         {
             var x = (sender as Button).DataContext as Posts;
             PostsWindow postsWindow = new PostsWindow(x, entities, this);
-            var y = postsWindow.ShowDialog();
+            postsWindow.ShowDialog();
             Read();
         }
 
         private void AddRowExcursionButton_Click(object sender, RoutedEventArgs e)
         {
             ExcursionsWindow excursionsWindow = new ExcursionsWindow(null, entities, this);
-            var y = excursionsWindow.ShowDialog();
+            excursionsWindow.ShowDialog();
             Read();
         }
 
         private void AddRowExhibitButton_Click(object sender, RoutedEventArgs e)
         {
             ExhibitsWindow exhibitsWindow = new ExhibitsWindow(null, entities, this);
-            var y = exhibitsWindow.ShowDialog();
+            exhibitsWindow.ShowDialog();
             Read();
         }
 
         private void AddRowHallButton_Click(object sender, RoutedEventArgs e)
         {
             HallsWindow hallsWindow = new HallsWindow(null, entities, this);
-            var y = hallsWindow.ShowDialog();
+            hallsWindow.ShowDialog();
             Read();
         }
 
         private void AddRowWorkerButton_Click(object sender, RoutedEventArgs e)
         {
             WorkersWindow workersWindow = new WorkersWindow(null, entities, this);
-            var y = workersWindow.ShowDialog();
+            workersWindow.ShowDialog();
             Read();
         }
 
         private void AddRowPostButton_Click(object sender, RoutedEventArgs e)
         {
             PostsWindow postsWindow = new PostsWindow(null, entities, this);
-            var y = postsWindow.ShowDialog();
+            postsWindow.ShowDialog();
             Read();
         }
 
@@ -191,8 +191,7 @@ namespace Museum
             if (TextBoxSearchExcursion.Text != null)
             {
                 string input = TextBoxSearchExcursion.Text.ToLower().Trim();
-                var z = entities.Excursions.Where(x => x.Halls.HallName.Contains(input)).ToArray();
-                DataGridExcursions.ItemsSource = z;
+                DataGridExcursions.ItemsSource = entities.Excursions.Where(x => x.Halls.HallName.Contains(input)).ToArray();
             }
         }
 
@@ -202,8 +201,7 @@ namespace Museum
             {
                 
                 string input = TextBoxSearchExhibit.Text.ToLower().Trim();
-                var z = entities.Exhibits.Where(x => x.ExhibitName.Contains(input)).ToArray();
-                DataGridExhibits.ItemsSource = z;
+                DataGridExhibits.ItemsSource = entities.Exhibits.Where(x => x.ExhibitName.Contains(input)).ToArray();
             }
         }
 
@@ -212,8 +210,7 @@ namespace Museum
             if (TextBoxSearchHall.Text != null)
             {
                 string input = TextBoxSearchHall.Text.ToLower().Trim();
-                var z = entities.Halls.Where(x => x.HallName.Contains(input)).ToArray();
-                DataGridHalls.ItemsSource = z;
+                DataGridHalls.ItemsSource = entities.Halls.Where(x => x.HallName.Contains(input)).ToArray();
             }
         }
 
@@ -222,8 +219,7 @@ namespace Museum
             if (TextBoxSearchWorker.Text != null)
             {
                 string input = TextBoxSearchWorker.Text.ToLower().Trim();
-                var z = entities.Workers.Where(x => x.FirstName.Contains(input) || x.MiddleName.Contains(input) || x.LastName.Contains(input)).ToArray();
-                DataGridWorkers.ItemsSource = z;
+                DataGridWorkers.ItemsSource = entities.Workers.Where(x => x.FirstName.Contains(input) || x.MiddleName.Contains(input) || x.LastName.Contains(input)).ToArray();
             }
         }
 
@@ -232,8 +228,7 @@ namespace Museum
             if (TextBoxSearchPost.Text != null)
             {
                 string input = TextBoxSearchPost.Text.ToLower().Trim();
-                var z = entities.Posts.Where(x => x.PostName.Contains(input)).ToArray();
-                DataGridPosts.ItemsSource = z;
+                DataGridPosts.ItemsSource = entities.Posts.Where(x => x.PostName.Contains(input)).ToArray();
             }
         }
 
@@ -260,8 +255,7 @@ namespace Museum
             if (ComboBoxFilterWorker.SelectedIndex >= 0)
             {
                 var input = ((Workers)ComboBoxFilterWorker.SelectedItem).WorkerID;
-                var z = entities.Excursions.Where(x => x.Responsible == input).ToArray();
-                DataGridExcursions.ItemsSource = z;
+                DataGridExcursions.ItemsSource = entities.Excursions.Where(x => x.Responsible == input).ToArray();
             }
             else
                 Read();
@@ -272,8 +266,7 @@ namespace Museum
             if (ComboBoxFilterResponsible.SelectedIndex >= 0)
             {
                 var input = ((Workers)ComboBoxFilterResponsible.SelectedItem).WorkerID;
-                var z = entities.Exhibits.Where(x => x.Responsible == input).ToArray();
-                DataGridExhibits.ItemsSource = z;
+                DataGridExhibits.ItemsSource = entities.Exhibits.Where(x => x.Responsible == input).ToArray();
             }
             else
                 Read();
@@ -284,8 +277,7 @@ namespace Museum
             if (ComboBoxFilterFloor.SelectedIndex >= 0)
             {
                 var input = (int?)ComboBoxFilterFloor.SelectedItem;
-                var z = entities.Halls.Where(x => x.Floors.FloorNumber == input).ToArray();
-                DataGridHalls.ItemsSource = z;
+                DataGridHalls.ItemsSource = entities.Halls.Where(x => x.Floors.FloorNumber == input).ToArray();
             }
             else
                 Read();
@@ -298,8 +290,7 @@ namespace Museum
             {
 
                 var input = ComboBoxFilterGender.SelectedItem.ToString();
-                var z = entities.Workers.Where(x => x.Genders.GenderName.ToString().Contains(input)).ToArray();
-                DataGridWorkers.ItemsSource = z;
+                DataGridWorkers.ItemsSource = entities.Workers.Where(x => x.Genders.GenderName.Contains(input)).ToArray();
             }
             else
                 Read();
@@ -312,8 +303,7 @@ namespace Museum
             {
 
                 var input = ComboBoxFilterPost.SelectedItem.ToString();
-                var z = entities.Workers.Where(x => x.Posts.PostName.Trim() == input).ToArray();
-                DataGridWorkers.ItemsSource = z;
+                DataGridWorkers.ItemsSource = entities.Workers.Where(x => x.Posts.PostName.Trim() == input).ToArray();
             }
             else
                 Read();
