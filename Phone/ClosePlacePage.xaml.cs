@@ -77,10 +77,10 @@ namespace Museum
             }
             new Task(() => Log()).Start();
             // Runs the proximity check after every distance has been refreshed for this position.
-            GetCompire();
+            CompareDistances();
         }
 
-        private async Task GetCompire()
+        private async Task CompareDistances()
         {
             foreach (DistanceToPlace place in ViewModel.DistanceToPlaces.Where(x => !x.Visites))
             {
