@@ -16,18 +16,17 @@ namespace Museum
           
             
             StackLayout parent = new StackLayout();
-            StackLayout horizontal = new StackLayout();
+            StackLayout vertical = new StackLayout();
             Label nameLabel = new Label();
             nameLabel.SetBinding(Label.TextProperty, "Value");
             im.SetBinding(Image.SourceProperty, "Key");
-            // Despite the variable's name, the image and label are stacked vertically.
-            horizontal.Orientation = StackOrientation.Vertical;
+            vertical.Orientation = StackOrientation.Vertical;
           
             nameLabel.HorizontalOptions = LayoutOptions.EndAndExpand;
             nameLabel.TextColor = Color.FromHex("#f35e20");
-            horizontal.Children.Add(im);
-            horizontal.Children.Add(nameLabel);
-            parent.Children.Add(horizontal);
+            vertical.Children.Add(im);
+            vertical.Children.Add(nameLabel);
+            parent.Children.Add(vertical);
             View = parent;
 
         }
