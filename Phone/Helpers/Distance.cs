@@ -30,7 +30,7 @@ namespace Museum.Helpers
             {
                 return 0;
             }
-            double azimuth = Math.Cos(endLatitude * DEGREES_TO_RADIANS) * Math.Sin(dx) * 1 / Math.Sin(distance);
+            double azimuth = Math.Cos(endLatitude * DEGREES_TO_RADIANS) * Math.Sin(dx) / Math.Sin(distance);
             // Asin yields only -90 to 90 degrees, but the sign drops out because the azimuth is
             // only used squared.
             azimuth = Math.Asin(azimuth);
